@@ -176,7 +176,18 @@ public class CheckUpMain : MonoBehaviour
             EcgScreen.SetActive(true);
             iTween.MoveTo(EcgScreen, iTween.Hash("x", -2.34f, "time", 0.5f, "easetype", iTween.EaseType.linear));
             GameManager.Instance.EcgScreen = false;
+            Invoke("EcgDone", 5);
         }
+    }
+    public void EcgDone()
+    {
+        Screen.SetActive(false);
+        iTween.MoveTo(EcgPoint1, iTween.Hash("x", -5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(EcgPoint2, iTween.Hash("x", -5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(EcgScreen, iTween.Hash("x", -5f, "time", 0.5f, "easetype", iTween.EaseType.linear));
+        iTween.MoveTo(Tray, iTween.Hash("x", -5f, "time", 1f, "easetype", iTween.EaseType.linear));
+        Tools.transform.GetChild(5).gameObject.GetComponent<Animator>().enabled = true;
+        GameManager.Instance.Tube = true;
     }
     public void TubeFunc()
     {
