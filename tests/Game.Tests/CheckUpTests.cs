@@ -25,16 +25,6 @@ public class CheckUpTests
 
     static Animator ToolIcon(GameObject tools, int index) => tools.transform.GetChild(index).GetComponent<Animator>();
 
-    /// <summary>Drags the tool onto the patient and holds it there until the step ends it or time runs out.</summary>
-    static void Rub(GameObject tool, float seconds)
-    {
-        Engine.PressMouse(tool.transform.position);
-        Engine.MoveMouse(At(0, 0));
-        Engine.Run(seconds);
-        Engine.ReleaseMouse();
-        Engine.Step();
-    }
-
     [Fact]
     public void ToolChainFromInjectionToTissueUnlocksTheSurgery()
     {
@@ -125,10 +115,10 @@ public class CheckUpTests
 
         checkup.TissueFunc();
         Engine.Run(0.6f);
-        Rub(checkup.Tissue, 2f);
+        Rub(checkup.Tissue, At(0, 0), 2f);
         Assert.False(next.activeSelf || bar.activeSelf);
         Assert.Equal(At(-2.18f, -2.56f).ToString(), checkup.Tissue.transform.position.ToString());
-        Rub(checkup.Tissue, 2.1f);
+        Rub(checkup.Tissue, At(0, 0), 2.1f);
         Assert.True(next.activeSelf);
         Assert.True(effect.GetComponent<tk2dSprite>().color.a < 0.01f);
 

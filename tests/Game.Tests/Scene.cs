@@ -76,6 +76,16 @@ static class Scene
         Engine.Step();
     }
 
+    /// <summary>Drags the object onto a point and holds it there for some seconds before letting go.</summary>
+    public static void Rub(GameObject what, Vector3 on, float seconds)
+    {
+        Engine.PressMouse(what.transform.position);
+        Engine.MoveMouse(on);
+        Engine.Run(seconds);
+        Engine.ReleaseMouse();
+        Engine.Step();
+    }
+
     /// <summary>Sets fields by name, as the editor's saved scene does; names the script lacks are passed over.</summary>
     public static T Wire<T>(T script, params object[] pairs) where T : MonoBehaviour
     {
