@@ -85,7 +85,7 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public Transform transform => (Transform)components[0];
         public bool activeSelf => active;
-        public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         /// <summary>Awake runs for the behaviours that this makes active for the first time.</summary>
         public void SetActive(bool value)
@@ -295,7 +295,7 @@ namespace UnityEngine
                 Camera camera = Engine.Components().OfType<Camera>().FirstOrDefault();
                 if (camera == null)
                 {
-                    camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+                    camera = new GameObject("Main Camera").AddComponent<Camera>();
                     camera.transform.position = new Vector3(0, 0, -10);
                 }
                 return camera;

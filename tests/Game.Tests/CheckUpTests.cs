@@ -23,6 +23,15 @@ public class CheckUpTests
         return bar;
     }
 
+    /// <summary>Brings the tool in with its tray button, drags it onto the patient and waits for its step.</summary>
+    static void Use(System.Action trayButton, GameObject tool, float seconds)
+    {
+        trayButton();
+        Engine.Run(0.6f);
+        Drag(tool, At(0, 0));
+        Engine.Run(seconds);
+    }
+
     static Animator ToolIcon(GameObject tools, int index) => tools.transform.GetChild(index).GetComponent<Animator>();
 
     [Fact]
@@ -65,22 +74,13 @@ public class CheckUpTests
         Engine.Step();
         Assert.Equal("Do CheckUp", GameObject.Find("SceneBox").transform.GetChild(0).GetComponent<tk2dTextMesh>().text);
 
-        checkup.InjectionFunc();
-        Engine.Run(0.6f);
-        Drag(checkup.Injection, At(0, 0));
-        Engine.Run(3.2f);
+        Use(checkup.InjectionFunc, checkup.Injection, 3.2f);
         Assert.True(GameManager.Instance.ThermaMeter && ToolIcon(tools, 1).enabled);
 
-        checkup.ThermaMeter();
-        Engine.Run(0.6f);
-        Drag(checkup.Thermameter, At(0, 0));
-        Engine.Run(6.2f);
+        Use(checkup.ThermaMeter, checkup.Thermameter, 6.2f);
         Assert.True(GameManager.Instance.Stetho && ToolIcon(tools, 2).enabled);
 
-        checkup.StethoFunc();
-        Engine.Run(0.6f);
-        Drag(checkup.Stetho, At(0, 0));
-        Engine.Run(5.1f);
+        Use(checkup.StethoFunc, checkup.Stetho, 5.1f);
         Assert.True(stethoNext.activeSelf);
         stetho.NextButton();
         Assert.True(GameManager.Instance.Mask && ToolIcon(tools, 3).enabled);
@@ -101,16 +101,10 @@ public class CheckUpTests
         Assert.True(ToolIcon(tools, 5).enabled);
         Assert.Equal(-5f, checkup.EcgScreen.transform.position.x, 3);
 
-        checkup.TubeFunc();
-        Engine.Run(0.6f);
-        Drag(checkup.Tube, At(0, 0));
-        Engine.Run(3.1f);
+        Use(checkup.TubeFunc, checkup.Tube, 3.1f);
         Assert.True(GameManager.Instance.Spray && ToolIcon(tools, 6).enabled);
 
-        checkup.SprayFunc();
-        Engine.Run(0.6f);
-        Drag(checkup.Spray, At(0, 0));
-        Engine.Run(4.1f);
+        Use(checkup.SprayFunc, checkup.Spray, 4.1f);
         Assert.True(GameManager.Instance.Tissue && ToolIcon(tools, 7).enabled);
 
         checkup.TissueFunc();
