@@ -209,11 +209,9 @@ public class MenuTests
         Assert.True(last.NextSurgeryPopUp.activeSelf);
         last.Close();
         Assert.False(last.NextSurgeryPopUp.activeSelf);
-        last.BackButton();
-        Engine.Step();
-        Assert.Equal(2, Engine.LoadedScene);
         last.Yes();
         Engine.Step();
+        Assert.Equal(2, Engine.LoadedScene);
         Assert.True(GameManager.Instance.level4 && GameManager.Instance.Home);
         Assert.Equal(4, GameManager.Instance.level);
     }
@@ -235,5 +233,8 @@ public class MenuTests
         Assert.Equal(0, Engine.LoadedScene);
         Assert.Equal(0, GameManager.Instance.level);
         Assert.True(GameManager.Instance.replay);
+        last.BackButton();
+        Engine.Step();
+        Assert.Equal(2, Engine.LoadedScene);
     }
 }
