@@ -68,6 +68,8 @@ public class CottonDrag : MonoBehaviour {
 	            if(Mathf.FloorToInt(this.Pbar.transform.GetChild(0).transform.localScale.y + 0.005f) == 1)
 	            {
 	                this.gameObject.transform.position = new Vector3(0,-3.45f, 0);
+	                IsDone = true;
+	                isDragging = true;
 	                // onDone runs when the cotton has slid off to x = -5. It hides the cotton,
 	                // moves the tray out and brings in the suit panel.
 	                iTween.MoveTo(this.gameObject, iTween.Hash("x", -5.0f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "onDone", "oncompletetarget", this.gameObject));

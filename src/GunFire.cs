@@ -11,12 +11,16 @@ public class GunFire : MonoBehaviour
         objScript = FindObjectOfType(typeof(MiniGame)) as MiniGame;
     }
 
-    void OnMouseUp()
+    void OnMouseDown()
     {
         screenPoint = Camera.main.WorldToScreenPoint(transform.gameObject.transform.position);
-        objScript.firePressed(transform.gameObject.transform.position);
         //	remember distance between object and touch position
         offset = transform.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+    }
+
+    void OnMouseUp()
+    {
+        objScript.firePressed(transform.gameObject.transform.position);
     }
     void OnMouseDrag()
     {

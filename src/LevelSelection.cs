@@ -12,7 +12,6 @@ public class LevelSelection : MonoBehaviour
     {
         AdsCalling.Instance.ShowInterstitial();
         DMAD.Instance.LogEvent("LevelSelection");
-        DMAD. Instance.LogEvent("LevelSelection");
         // GameManager.Instance.level is used as a child index into Locks and Buttonz, so it must
         // stay below their child counts.
         Locks.transform.GetChild(GameManager.Instance.level).gameObject.SetActive(false);

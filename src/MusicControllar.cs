@@ -12,7 +12,7 @@ public class MusicControllar : MonoBehaviour
         {
             if (_Instance[i] != this)
             {
-                Destroy(_Instance[i].gameObject);
+                Destroy(gameObject);
             }
         }
 

@@ -19,7 +19,6 @@ public class OpnerScript2 : MonoBehaviour
         if (IsZoom)
         {
             tk2dCam.GetComponent<tk2dCamera>().ZoomFactor = tk2dCam.GetComponent<tk2dCamera>().ZoomFactor + 0.005f;
-            Invoke("OnZoom", 1);
         }
     }
     public void OnZoom()
@@ -85,5 +84,6 @@ public class OpnerScript2 : MonoBehaviour
         WoundAfterCut.SetActive(false);
         BoneOpening.SetActive(true);
         IsZoom = true;
+        Invoke("OnZoom", 1);
     }
 }

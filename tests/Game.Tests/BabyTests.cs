@@ -104,8 +104,8 @@ public class BabyTests
 
         Rub(cotton, At(0, 0), 2f);
         Assert.False(bar.activeSelf || baby.PanelSuit.activeSelf);
-        Rub(cotton, At(0, 0), 2.1f);
-        Engine.Run(0.6f);
+        // Held on past the full bar, the cotton still slides off.
+        Rub(cotton, At(0, 0), 2.7f);
         Assert.True(baby.PanelSuit.activeSelf && !cotton.activeSelf);
         Assert.True(dust.GetComponent<tk2dSprite>().color.a < 0.01f);
 
