@@ -14,7 +14,7 @@ public class PrivacyPolicyScript : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        if (PlayerPreFX.GetBool(AppConstants.ACCEPT_POLICY))
+        if (PlayerPrefsX.GetBool(AppConstants.ACCEPT_POLICY))
         {
             Panel.gameObject.SetActive(false);
             SceneManager.LoadScene(1);
@@ -27,7 +27,7 @@ public class PrivacyPolicyScript : MonoBehaviour
     }
     public void AcceptPolicy()
     {
-        PlayerPreFX.SetBool(AppConstants.ACCEPT_POLICY, true);
+        PlayerPrefsX.SetBool(AppConstants.ACCEPT_POLICY, true);
         SceneManager.LoadScene(1);
 
     }

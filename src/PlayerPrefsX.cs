@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Bools kept in PlayerPrefs as an int, 1 for true and 0 for false.
 /// </summary>
-public class PlayerPreFX
+public class PlayerPrefsX
 {
     public static bool GetBool(string key)
     {
