@@ -14,11 +14,11 @@ public class Germ : MonoBehaviour
     float tiempo;
     float angulo;
 
-    MiniGame objScript;
+    MiniGame miniGame;
     // Use this for initialization
     void Start()
     {
-        objScript = FindObjectOfType(typeof(MiniGame)) as MiniGame;
+        miniGame = FindObjectOfType(typeof(MiniGame)) as MiniGame;
 
         if (GameObject.Find("xMax") != null && GameObject.Find("yMax") != null && GameObject.Find("xMin") != null && GameObject.Find("yMin") != null)
         {
@@ -38,7 +38,7 @@ public class Germ : MonoBehaviour
         if (other.gameObject.tag == "Fire")
         {
             GameObject glassfrag;
-            glassfrag = Instantiate(objScript.glassEffect, gameObject.transform.localPosition, Quaternion.identity);
+            glassfrag = Instantiate(miniGame.glassEffect, gameObject.transform.localPosition, Quaternion.identity);
             Destroy(glassfrag, 0.7f);
             Destroy(other.gameObject);
             gameObject.transform.GetChild(0).gameObject.transform.localScale = new Vector3(gameObject.transform.GetChild(0).gameObject.transform.localScale.x - 0.1f, gameObject.transform.GetChild(0).gameObject.transform.localScale.y, gameObject.transform.GetChild(0).gameObject.transform.localScale.z);
@@ -49,12 +49,12 @@ public class Germ : MonoBehaviour
             gameObject.GetComponent<BoxCollider>().enabled = false;
             gameObject.GetComponent<Renderer>().enabled = false;
             gameObject.transform.GetChild(2).gameObject.GetComponent<Renderer>().enabled = true;
-            objScript.currentGerms.Remove(gameObject);
+            miniGame.currentGerms.Remove(gameObject);
             Destroy(gameObject, 1);
             gameObject.GetComponent<Germ>().enabled = false;
-            if (objScript.currentGerms.Count == 0)
+            if (miniGame.currentGerms.Count == 0)
             {
-                objScript.gameComplete(1);
+                miniGame.gameComplete(1);
             }
         }
     }

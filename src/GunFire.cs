@@ -4,11 +4,11 @@ public class GunFire : MonoBehaviour
 {
     Vector3 screenPoint;
     Vector3 offset;
-    MiniGame objScript;
+    MiniGame miniGame;
     // Use this for initialization
     void Start()
     {
-        objScript = FindObjectOfType(typeof(MiniGame)) as MiniGame;
+        miniGame = FindObjectOfType(typeof(MiniGame)) as MiniGame;
     }
 
     void OnMouseDown()
@@ -20,7 +20,7 @@ public class GunFire : MonoBehaviour
 
     void OnMouseUp()
     {
-        objScript.firePressed(transform.gameObject.transform.position);
+        miniGame.firePressed(transform.gameObject.transform.position);
     }
     void OnMouseDrag()
     {
