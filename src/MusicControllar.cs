@@ -3,14 +3,14 @@ using UnityEngine;
 public class MusicControllar : MonoBehaviour
 {
     public static MusicControllar Instance;
-    MusicControllar[] _Instance;
+    MusicControllar[] controllers;
 
     void Awake()
     {
-        _Instance = FindObjectsOfType<MusicControllar>();
-        for (int i = 0; i < _Instance.Length; i++)
+        controllers = FindObjectsOfType<MusicControllar>();
+        for (int i = 0; i < controllers.Length; i++)
         {
-            if (_Instance[i] != this)
+            if (controllers[i] != this)
             {
                 Destroy(gameObject);
             }
