@@ -67,12 +67,11 @@ public class CherryDrag : MonoBehaviour
                 }
                 Pointer.SetActive(false);
                 gameObject.SetActive(false);
-                iTween.MoveTo(gameObject, iTween.Hash(new object[]
-                {
+                iTween.MoveTo(gameObject, iTween.Hash(
                     "x", 7f,
                     "time", 0f,
                     "easetype", iTween.EaseType.linear
-                }));
+                ));
                 CherryObj.GetComponent<Animator>().enabled = true;
                 if (GameManager.Instance.Character == 0)
                 {
@@ -98,12 +97,11 @@ public class CherryDrag : MonoBehaviour
         }
         Character1.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = false;
         Character2.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = false;
-        iTween.MoveTo(CherryObj, iTween.Hash(new object[]
-                {
+        iTween.MoveTo(CherryObj, iTween.Hash(
                     "x", -7f,
                     "time", 0.5f,
                     "easetype", iTween.EaseType.linear
-                }));
+                ));
         StarParticles.SetActive(true);
         Invoke("OnComplete", 1f);
     }

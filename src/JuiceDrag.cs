@@ -70,12 +70,11 @@ public class JuiceDrag : MonoBehaviour
         {
             Allfruits[i].GetComponent<BoxCollider>().enabled = true;
         }
-        iTween.MoveTo(gameObject, iTween.Hash(new object[]
-                {
+        iTween.MoveTo(gameObject, iTween.Hash(
                     "x", -7f,
                     "time", 0.5f,
                     "easetype", iTween.EaseType.linear
-                }));
+                ));
         StarParticles.SetActive(true);
         Invoke("OnComplete", 1f);
     }

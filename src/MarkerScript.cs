@@ -24,12 +24,11 @@ public class MarkerScript : MonoBehaviour
         if (!IsDone)
         {
             MakerPointer.SetActive(true);
-            iTween.RotateTo(gameObject, iTween.Hash(new object[]
-                    {
+            iTween.RotateTo(gameObject, iTween.Hash(
                         "z", 63f,
                         "time", 0.5f,
                         "easetype", iTween.EaseType.linear
-                    }));
+                    ));
             //remember distance between object and touch position
             ScreenPoint = Camera.main.WorldToScreenPoint(transform.gameObject.transform.position);
 
@@ -42,12 +41,11 @@ public class MarkerScript : MonoBehaviour
         if (!IsDone)
         {
             MakerPointer.SetActive(false);
-            iTween.RotateTo(gameObject, iTween.Hash(new object[]
-                    {
+            iTween.RotateTo(gameObject, iTween.Hash(
                         "z", 90f,
                         "time", 0.5f,
                         "easetype", iTween.EaseType.linear
-                    }));
+                    ));
             transform.gameObject.transform.position = new Vector3(-0.13f, -3.64f, 0f);
         }
     }
@@ -70,20 +68,18 @@ public class MarkerScript : MonoBehaviour
                 isDragging = true;
                 MakerPointer.SetActive(false);
                 transform.gameObject.transform.position = new Vector3(-0.07f, -2.36f, 0f);
-                iTween.ScaleTo(MarkerLine, iTween.Hash(new object[]
-                {
+                iTween.ScaleTo(MarkerLine, iTween.Hash(
                     "x", 1.52f,
                     "time", 2f,
                     "easetype", iTween.EaseType.linear,
                     "oncomplete", "onComplete",
                     "oncompletetarget",gameObject
-                }));
-                iTween.MoveTo(gameObject, iTween.Hash(new object[]
-                {
+                ));
+                iTween.MoveTo(gameObject, iTween.Hash(
                     "x", 1.75f,
                     "time", 1.9f,
                     "easetype", iTween.EaseType.linear
-                }));
+                ));
             }
         }
     }
@@ -92,24 +88,21 @@ public class MarkerScript : MonoBehaviour
         StarParticles.SetActive(true);
         Debug.Log("Hi");
         gameObject.transform.position = new Vector3(-0.13f, -3.64f, 0f);
-        iTween.RotateTo(gameObject, iTween.Hash(new object[]
-                    {
+        iTween.RotateTo(gameObject, iTween.Hash(
                         "z", 90f,
                         "time", 0.5f,
                         "easetype", iTween.EaseType.linear
-                    }));
-        iTween.MoveTo(gameObject, iTween.Hash(new object[]
-               {
+                    ));
+        iTween.MoveTo(gameObject, iTween.Hash(
                     "x", -7f,
                     "time", 0.5f,
                     "easetype", iTween.EaseType.linear
-               }));
+               ));
         Scalpel.SetActive(true);
-        iTween.MoveTo(Scalpel, iTween.Hash(new object[]
-               {
+        iTween.MoveTo(Scalpel, iTween.Hash(
                     "x", 0f,
                     "time", 0.5f,
                     "easetype", iTween.EaseType.linear
-               }));
+               ));
             }
 }
